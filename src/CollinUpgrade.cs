@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Purchasing;
 
 /// <summary>
 /// Upgrade screen for the Collin character. Level and coins live in PlayerPrefs ("CollinLevel",

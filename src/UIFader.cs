@@ -12,7 +12,7 @@ public class UIFader : MonoBehaviour {
 
 
     public Image img;
-    public void Fade(FADE fadeDir, float fadeDuration, float StartDelay)
+    public void Fade(FADE fadeDir, float fadeDuration, float StartDelay = 0)
 	{
 		if(img != null)
 		{
