@@ -60,8 +60,6 @@ namespace UnityEngine
             Vector3 d = a - b;
             return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
         }
-
-        public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
     }
 
     public struct Color

@@ -149,11 +149,7 @@ namespace UnityEngine
             set => localPosition = parent == null ? value : Vector3.Divide(value - parent.position, parent.lossyScale);
         }
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value);
-        }
+        public Transform parent => parentTransform;
 
         public void SetParent(Transform newParent)
         {

@@ -73,7 +73,7 @@ public class GameSceneTest : GameTest
         tutorial.Barrel.transform.position = new Vector3(10, 0, 0);
         tutorial.Weapon.transform.position = new Vector3(15, 0, 0);
         string Shown(GameObject[] all) => string.Concat(System.Array.ConvertAll(all, g => g.activeSelf ? "1" : "0"));
-        void Step(int x = -1)
+        void Step(float x = -1)
         {
             if (x >= 0)
                 player.transform.position = new Vector3(x, 0, 0);
@@ -86,7 +86,7 @@ public class GameSceneTest : GameTest
         Assert.Equal((1, "01000000000", true), (tutorial.Value, Shown(tutorial.TutorialImages), handImage.enabled));
         Step(3);
         Assert.Equal((1, false), (tutorial.Value, handImage.enabled));
-        Step(4);
+        Step(3.4f);
         Assert.Equal((2, "00100000000", "10000"), (tutorial.Value, Shown(tutorial.TutorialImages), Shown(buttons)));
         Object.Destroy(tutorial.Crate);
         Step();
