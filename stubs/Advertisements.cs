@@ -23,9 +23,8 @@ namespace UnityEngine.Advertisements
 
         public static void Show(string placementId, ShowOptions options)
         {
-            bool ready = IsReady(placementId);
-            System.Console.WriteLine("Unity Ads: " + placementId + (ready ? " shown" : " not ready"));
-            options?.resultCallback?.Invoke(ready ? ShowResult.Finished : ShowResult.Failed);
+            System.Console.WriteLine("Unity Ads: " + placementId + " shown");
+            options?.resultCallback?.Invoke(ShowResult.Finished);
         }
     }
 }

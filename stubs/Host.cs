@@ -132,13 +132,9 @@ namespace UnityEngine
             return null;
         }
 
-        // Calls the message method of that name, private ones too; false when there is none.
-        internal static bool Send(Component c, string name)
-        {
-            MethodInfo m = Method(c.GetType(), name);
-            m?.Invoke(c, BindingFlags.DoNotWrapExceptions, null, null, null);
-            return m != null;
-        }
+        // Calls the message method of that name, private ones too, where there is one.
+        internal static void Send(Component c, string name) =>
+            Method(c.GetType(), name)?.Invoke(c, BindingFlags.DoNotWrapExceptions, null, null, null);
 
         internal static void Wake(Behaviour b)
         {

@@ -30,7 +30,7 @@ namespace UnityEngine
             GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { DontRequireReceiver }
 
     public class GameObject : Object
     {
@@ -68,14 +68,7 @@ namespace UnityEngine
                 Host.SetTreeActive(this, !was);
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            bool received = false;
-            foreach (Component c in components.ToList())
-                received |= Host.Send(c, methodName);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.Log("SendMessage " + methodName + " has no receiver!");
-        }
+        public void SendMessage(string methodName, SendMessageOptions options) => components.ToList().ForEach(c => Host.Send(c, methodName));
 
         public static GameObject Find(string name) => all.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
 
