@@ -172,7 +172,7 @@ namespace UnityEngine
             {
                 if (g.activeInHierarchy)
                     SetTreeActive(g, false);
-                g.transform.parentTransform?.children.Remove(g.transform);
+                g.transform.parent?.children.Remove(g.transform);
                 Forget(g);
             }
             else if (o is Component c)

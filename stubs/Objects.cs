@@ -129,7 +129,6 @@ namespace UnityEngine
     // position plus its localPosition scaled by the parent's scale.
     public class Transform : Component
     {
-        internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
@@ -142,13 +141,13 @@ namespace UnityEngine
             set => localPosition = parent == null ? value : Vector3.Divide(value - parent.position, parent.lossyScale);
         }
 
-        public Transform parent => parentTransform;
+        public Transform parent { get; private set; }
 
         public void SetParent(Transform newParent)
         {
             bool was = gameObject.activeInHierarchy;
-            parentTransform?.children.Remove(this);
-            parentTransform = newParent;
+            parent?.children.Remove(this);
+            parent = newParent;
             newParent?.children.Add(this);
             if (gameObject.activeInHierarchy != was)
                 Host.SetTreeActive(gameObject, !was);
