@@ -30,7 +30,7 @@ public class PausedScreen : MonoBehaviour {
 		if(text != null && text.gameObject.activeSelf)
 		{
 			// PingPong between 0 and 1 as it goes over time
-			float lerp = Mathf.PingPong(Time.time * speed, 1);
+			float lerp = Mathf.PingPong(Time.unscaledTime * speed, 1);
 			
 			// set the color of the text
 			text.color = ColorTransition.Evaluate(lerp);

@@ -8,13 +8,17 @@ public class typewriter : MonoBehaviour {
 	string story;
 
 	/// <summary>
-	/// Captures the editor-set text on every enable and retypes it at 0.1 s per character.
+	/// Captures the editor-set text on the first enable and retypes it from the start at 0.1 s per
+	/// character on every enable.
 	/// </summary>
 	public void OnEnable()
 	{
 		txt = GetComponent<Text>();
-		story = txt.text;
+		if (story == null) {
+			story = txt.text;
+		}
 		txt.text = "";		
+		StopCoroutine("PlayText");
 		StartCoroutine("PlayText");		
 	}
 	IEnumerator PlayText()

@@ -13,6 +13,7 @@ namespace UnityEngine
         internal static double now;
         public static float time => (float)now;
         public static float deltaTime { get; internal set; }
+        public static float unscaledTime { get; internal set; }
         public static float timeScale = 1;
     }
 

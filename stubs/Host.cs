@@ -33,6 +33,7 @@ namespace UnityEngine
             SceneLoaded = null;
             Time.now = 0;
             Time.deltaTime = 0;
+            Time.unscaledTime = 0;
             Time.timeScale = 1;
             AudioListener.volume = 1;
             Resources.loaded.Clear();
@@ -51,6 +52,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
             Time.now += Time.deltaTime;
+            Time.unscaledTime += seconds;
             List<Behaviour> live = GameObject.all.Where(g => g.activeInHierarchy)
                 .SelectMany(g => g.components).OfType<Behaviour>().ToList();
             foreach (Behaviour b in live.Where(b => !b.started && Alive(b)))
@@ -104,10 +106,11 @@ namespace UnityEngine
                 frame = Host.frame + 1;
             }
 
-            internal Job(MonoBehaviour owner, IEnumerator routine)
+            internal Job(MonoBehaviour owner, IEnumerator routine, string method = null)
             {
                 this.owner = owner;
                 this.routine = routine;
+                this.method = method;
             }
         }
 

@@ -120,7 +120,9 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine) => Host.Run(new Host.Job(this, routine));
 
-        public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null));
+        public void StartCoroutine(string methodName) => Host.Run(new Host.Job(this, (IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null), methodName));
+
+        public void StopCoroutine(string methodName) => Host.jobs.RemoveAll(j => j.owner == this && j.routine != null && j.method == methodName);
 
         public static void print(object message) => Console.WriteLine(message);
     }

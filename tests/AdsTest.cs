@@ -37,7 +37,8 @@ public class AdsTest : GameTest
     {
         PlayerPrefs.SetInt("FirstTime", 2);
         PlayerPrefs.SetInt("RemoveAds", 1);
-        string said = Output(() => Boot(bottom: true, rewarded: true));
+        PlayerPrefs.SetInt("AdsTime", 1);
+        string said = Output(() => { AdsIds ads = Boot(bottom: true, rewarded: true); ads.LevelCompleteAndFailedAds(); ads.HideBanner(); });
         Assert.Equal(new[] { "AdMob: initialised with app id app", "Scene loaded: Tutorial (build index 1)" }, said.TrimEnd().Split('\n'));
     }
 
@@ -47,10 +48,11 @@ public class AdsTest : GameTest
         AdsIds ads = Boot(bottom: true, rewarded: true);
         AdsManager manager = Manager();
         string said = Output(() => { manager.ShowUnityAd(); manager.ShowAdmobInterstritial(); manager.PauseAndExitNoButtonAds(); ads.HideBanner(); ads.ShowBanner(); ads.ShowRewardedVideoAdmob(); ads.UnityRewardedvideo(); });
-        Assert.Equal(new[] { "Unity Ads: video shown", "AdMob: interstitial inter loaded", "AdMob: interstitial inter shown", "AdMob: interstitial inter loaded",
+        Assert.Equal(new[] { "Unity Ads: video shown", "AdMob: interstitial inter shown", "AdMob: interstitial inter loaded",
             "admob intewrstitial pause", "AdMob: banner banner hidden, off screen", "AdMob: banner banner shown, on screen", "AdMob: rewarded video reward shown", "Unity Ads: rewardedVideo shown" },
             said.TrimEnd().Split('\n'));
         MobileAds.NoFill = true;
+        manager.ShowAdmobInterstritial();
         Assert.DoesNotContain("shown", Output(manager.ShowAdmobInterstritial));
     }
 
@@ -60,7 +62,7 @@ public class AdsTest : GameTest
         AdsIds ads = Boot(bottom: true, rewarded: true);
         AdsManager manager = Manager();
         PlayerPrefs.SetInt("RemoveAds", 1);
-        string said = Output(() => { manager.ShowUnityAd(); manager.ShowAdmobInterstritial(); ads.ShowBanner(); ads.ShowRewardedVideoAdmob(); ads.UnityRewardedvideo(); });
+        string said = Output(() => { manager.ShowUnityAd(); manager.ShowAdmobInterstritial(); manager.LevelCompleteAndFailedAds(); ads.ShowBanner(); ads.ShowRewardedVideoAdmob(); ads.UnityRewardedvideo(); });
         Assert.Equal("Unity Ads: rewardedVideo shown", said.Trim());
     }
 

@@ -107,15 +107,17 @@ public class EffectsTest : GameTest
         go.SetActive(false);
         Text text = go.AddComponent<Text>();
         text.text = "Hit!";
-        go.AddComponent<typewriter>();
+        typewriter writer = go.AddComponent<typewriter>();
         go.SetActive(true);
         Assert.Equal("H", text.text);
         Host.Step(0.1f, 2);
         Assert.Equal("Hit", text.text);
-        Host.Step(0.1f);
         go.SetActive(false);
         go.SetActive(true);
         Assert.Equal("H", text.text);
+        Host.Step(0.1f);
+        writer.enabled = false;
+        writer.enabled = true;
         Host.Step(0.1f, 5);
         Assert.Equal("Hit!", text.text);
     }

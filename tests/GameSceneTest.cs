@@ -38,7 +38,7 @@ public class GameSceneTest : GameTest
         Host.Step(0.3f);
         pause.gameObject.SetActive(true);
         Host.Step(0.1f);
-        Assert.Equal(0.3f, pause.text.color.g, 3);
+        Assert.Equal(0.4f, pause.text.color.g, 3);
         ButtonFlicker bf = Place<ButtonFlicker>();
         Image button = bf.gameObject.AddComponent<Image>();
         string said = Output(() => { pause.RestartLevel(bf); pause.RestartLevel(null); });

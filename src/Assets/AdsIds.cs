@@ -175,7 +175,10 @@ namespace Assets
             {
 
            
-            LoadAndRequestInterstitial();
+            if (!interstitialAd.IsLoaded())
+            {
+                LoadAndRequestInterstitial();
+            }
             // Only an ad that has already finished loading is shown. Otherwise this call shows
             // nothing.
             if (interstitialAd.IsLoaded())
@@ -249,7 +252,7 @@ namespace Assets
         }
         public void HideBanner()
         {
-            bannerView.Hide();
+            bannerView?.Hide();
         }
 
         public void ShowBanner()
@@ -276,9 +279,13 @@ namespace Assets
 
         public void LevelCompleteAndFailedAds()
         {
-            // AdsTime flips between 0 and 1 on each call and is kept in PlayerPrefs, so the order
-            // carries over between sessions. A missing key starts with Unity Ads. Any other stored
-            // value shows nothing and is left unchanged.
+            // With ads removed this shows nothing. Otherwise AdsTime flips between 0 and 1 on each
+            // call and is kept in PlayerPrefs, so the order carries over between sessions. A missing
+            // key starts with Unity Ads. Any other stored value shows nothing and is left unchanged.
+            if (PlayerPrefs.GetInt("RemoveAds", 0) != 0)
+            {
+                return;
+            }
             var randomAd = PlayerPrefs.GetInt("AdsTime");
 
             switch (randomAd)
