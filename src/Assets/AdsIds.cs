@@ -38,7 +38,6 @@ namespace Assets
         void Start()
         {
             Time.timeScale = 1;
-            var rnd = Random.Range(5,10);
 
             // A missing key reads as 0, so this block runs only on a fresh install.
             if (PlayerPrefs.GetInt("FirstTime",0) == 0)    //it means main is opened for first time
